@@ -37,6 +37,7 @@ namespace CommonResource
                 g.FillRectangle(gb, rect);
                 control.BackgroundImage = myBitmap;
                 g.Dispose();
+                gb.Dispose();
             }
         }
 
@@ -67,8 +68,21 @@ namespace CommonResource
                         {
                             Size s = new Size((int)(control.MaximumSize.Width * scale), (int)(control.MaximumSize.Height * scale));
                             // The control is resized after myBitmap has been created, so the
-                            // gradient still has the old size.
+                            // bitmap and its gradient are made again at the new size. A control
+                            // resized to nothing keeps the old bitmap.
                             control.Bounds = new Rectangle(control.Location, s);
+                            if (control.Width > 0 && control.Height > 0)
+                            {
+                                g.Dispose();
+                                gb.Dispose();
+                                myBitmap.Dispose();
+                                myBitmap = new Bitmap(control.Width, control.Height);
+                                rect = new Rectangle(0, 0, control.Width, control.Height);
+                                g = Graphics.FromImage(myBitmap);
+                                gb = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
+                                    clrButton1, clrButton2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+                                g.FillRectangle(gb, rect);
+                            }
                             g.DrawImage(myImage, new Rectangle(0, 0, s.Width, s.Height));
                         }
                     }
@@ -83,6 +97,7 @@ namespace CommonResource
                 }
                 control.BackgroundImage = myBitmap;
                 g.Dispose();
+                gb.Dispose();
             }
         }
 
@@ -110,6 +125,18 @@ namespace CommonResource
                         {
                             Size s = new Size((int)(control.MaximumSize.Width * scale), (int)(control.MaximumSize.Height * scale));
                             control.Bounds = new Rectangle(control.Location, s);
+                            if (control.Width > 0 && control.Height > 0)
+                            {
+                                g.Dispose();
+                                gb.Dispose();
+                                myBitmap.Dispose();
+                                myBitmap = new Bitmap(control.Width, control.Height);
+                                rect = new Rectangle(0, 0, control.Width, control.Height);
+                                g = Graphics.FromImage(myBitmap);
+                                gb = new System.Drawing.Drawing2D.LinearGradientBrush(rect,
+                                    clrButtonSelected1, clrButtonSelected2, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+                                g.FillRectangle(gb, rect);
+                            }
                             g.DrawImage(myImage, new Rectangle(0, 0, s.Width, s.Height));
                         }
                     }
@@ -121,6 +148,7 @@ namespace CommonResource
                 }
                 control.BackgroundImage = myBitmap;
                 g.Dispose();
+                gb.Dispose();
             }
         }
 
@@ -139,6 +167,7 @@ namespace CommonResource
                 g.FillRectangle(gb, rect);
                 control.BackgroundImage = myBitmap;
                 g.Dispose();
+                gb.Dispose();
             }
         }
 

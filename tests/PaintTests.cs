@@ -73,14 +73,13 @@ namespace CommonResource.Tests
             Assert.NotEqual(Color.Red.ToArgb(), b.GetPixel(19, 15).ToArgb());
             Assert.NotEqual(Color.Red.ToArgb(), b.GetPixel(80, 34).ToArgb());
 
-            Button scaled = new Button { MaximumSize = new Size(100, 50), Size = new Size(100, 50) };
+            Button scaled = new Button { MaximumSize = new Size(100, 50), Size = new Size(40, 20) };
             paint(scaled, red, 800, true);
             Assert.Equal(new Size(80, 40), scaled.Size);
             b = (Bitmap)scaled.BackgroundImage;
+            Assert.Equal(scaled.Size, b.Size);
             Near(Color.Red, b.GetPixel(2, 2));
             Near(Color.Red, b.GetPixel(77, 37));
-            Near(bottom, b.GetPixel(90, 48));
-            Assert.NotEqual(Color.Red.ToArgb(), b.GetPixel(82, 20).ToArgb());
 
             Button free = new Button { Size = new Size(100, 50) };
             paint(free, red, 800, true);
