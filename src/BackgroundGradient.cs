@@ -1,5 +1,3 @@
-#pragma warning disable
-
 using System;
 using System.Drawing;
 using System.Windows.Forms;
