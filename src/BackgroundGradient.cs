@@ -177,12 +177,11 @@ namespace CommonResource
         {
             // The index is -1 when there is no item to draw, such as an empty selection, so item 0
             // is shown instead. The list must therefore hold at least one item.
-            int curSelectedItem = (e.Index >= 0 ? e.Index : 0);
-            Brush myBrush = Brushes.Black;
+            int itemIndex = e.Index >= 0 ? e.Index : 0;
 
             e.DrawBackground();
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-            e.Graphics.DrawString(control.Items[curSelectedItem].ToString(), e.Font, myBrush, e.Bounds, StringFormat.GenericDefault);
+            e.Graphics.DrawString(control.Items[itemIndex].ToString(), e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }
     }
